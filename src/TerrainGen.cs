@@ -50,6 +50,10 @@ public class TerrainGen : ElementScreenGen {
 		GameObject inst_terrain;
 		// actual_state picks the prefab, so it must be below terrain_types.Length.
 		inst_terrain = Instantiate(terrain_types[terrain.actual_state]);
+		TerrainDescriptScript desc = inst_terrain.GetComponent<TerrainDescriptScript>();
+		desc.setPropertiesNormal(terrain.generation, terrain.actual_state, terrain.prob);
+		if (terrain.hidden)
+			desc.setPropertiesObs(terrain.obs_state, terrain.hidden_state, terrain.obs_probs);
 
 		inst_terrains[type].Add(inst_terrain);
 	}
