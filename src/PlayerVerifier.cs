@@ -58,7 +58,7 @@ public class PlayerVerifier : MonoBehaviour {
 			anim.SetBool("colisao_pertocomida", true);
 				break;
 			case STATES.COMENDO:
-			anim.SetBool("colisao_comida", false);
+			anim.SetBool("colisao_comida", true);
 			anim.SetBool("colisao_pedra", false);
 			anim.SetBool("colisao_mina", false);
 			anim.SetBool("colisao_pertocomida", false);

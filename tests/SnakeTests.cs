@@ -17,6 +17,7 @@ public class SnakeTests {
 		Program.trigger (cobra, "OnTriggerEnter2D", "collidercorpo");
 		Assert.Equal (PlayerVerifier.STATES.COMENDO, state);
 		Assert.True (cobra.GetComponent<AudioManagerScript> ().comida.isPlaying);
+		Assert.True (cobra.GetComponent<Animator> ().GetBool ("colisao_comida"));
 
 		Program.trigger (cobra, "OnTriggerExit2D", "collider");
 		Assert.Equal (PlayerVerifier.STATES.NORMAL, state);
