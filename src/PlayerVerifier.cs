@@ -71,8 +71,7 @@ public class PlayerVerifier : MonoBehaviour {
 
 				// Reloads the Menu once layer 0 reaches the state named "finalizou". Until that
 				// state is reached the snake stays frozen in the dying state.
-				AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo (0);
-				if (state.IsName ("finalizou")) {
+				if (anim.GetCurrentAnimatorStateInfo (0).IsName ("finalizou")) {
 					SceneManager.LoadScene ("Menu");
 				}
 
