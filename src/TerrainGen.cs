@@ -47,9 +47,8 @@ public class TerrainGen : ElementScreenGen {
 	private void populateObjects(int type) {
 		TerrainDescript terrain = connect.consumeTerrain(type);
 
-		GameObject inst_terrain;
 		// actual_state picks the prefab, so it must be below terrain_types.Length.
-		inst_terrain = Instantiate(terrain_types[terrain.actual_state]);
+		GameObject inst_terrain = Instantiate(terrain_types[terrain.actual_state]);
 		TerrainDescriptScript desc = inst_terrain.GetComponent<TerrainDescriptScript>();
 		desc.setPropertiesNormal(terrain.generation, terrain.actual_state, terrain.prob);
 		if (terrain.hidden)
